@@ -160,6 +160,7 @@ namespace UnityEngine {
 			Input.Held.Clear ();
 			Time.timeScale = 1f;
 			Time.time = 0f;
+			Application.loadedLevelName = "";
 		}
 
 		public static void Step (float seconds) {

@@ -9,7 +9,7 @@ public class photo : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		for (int i = -19; i>-8; i++)
+		for (int i = -19; i < -8; i++)
 			this.gameObject.transform.rotation = Quaternion.Euler (0, 0, i);
 	}
 }

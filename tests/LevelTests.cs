@@ -50,6 +50,13 @@ public class LevelTests : SceneTest {
 	}
 
 	[Fact]
+	public void ThePhotoEndsEachFrameTiltedToMinusNine () {
+		photo photo = Make<photo> ("photo");
+		Run (0.02f);
+		Assert.Equal (Quaternion.Euler (0, 0, -9), photo.transform.rotation);
+	}
+
+	[Fact]
 	public void FloaBobsAlongItsOwnZEvery013Seconds () {
 		floa bob = Make<floa> ("lantern");
 		bob.transform.rotation = Quaternion.Euler (0, 90, 0);

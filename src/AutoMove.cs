@@ -91,7 +91,7 @@ public class AutoMove : MonoBehaviour {
         {
             autodirection = 3;
         }
-        else if (transform.position.x <= -5)
+        else if (transform.position.y <= -5)
         {
             autodirection = 2;
         }

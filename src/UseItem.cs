@@ -41,8 +41,8 @@ public class UseItem : MonoBehaviour
                 {
                     // Speed rises from the 5 that timer1 restores to 10.
                     mc.speed = 10;
-                    // Enable_Timer1 is never set false here, so each use starts another timer.
                     StartCoroutine("timer1");
+                    Enable_Timer1 = false;
                 }
                 
             }
@@ -53,6 +53,7 @@ public class UseItem : MonoBehaviour
                 {
                     m_OrthographicCamera.orthographicSize = 10;
                     StartCoroutine("timer1");
+                    Enable_Timer1 = false;
                 }
                
             }

@@ -40,7 +40,7 @@ public class Attack : MonoBehaviour {
 		transform.LookAt (Hero.transform);
 		transform.Translate (Vector3.forward * Time.deltaTime * speed);
 		// Each bullet destroys itself Destory_time seconds after spawning.
-		Destroy (Instantiate (boll, transform.position, transform.rotation) as GameObject, Destory_time);
+		Destroy (Instantiate (boll, transform.position, transform.rotation), Destory_time);
 		CancelInvoke ("att");
 
 	}

@@ -10,7 +10,7 @@ public class MainPos : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Requires an object named ghost when the scene starts.
-		ghost = GameObject.Find("ghost").GetComponent<Transform>().transform;
+		ghost = GameObject.Find("ghost").GetComponent<Transform>();
 	}
 	
 	// Update is called once per frame
